@@ -89,6 +89,9 @@ public class GlownyZarzadca : MonoBehaviour {
     /// arm number stays within ramie.Length or ramieWew.Length.
     /// </summary>
     void Awake() {
+        if (czyKasowacPlayerPrefsy) {
+            PlayerPrefs.DeleteAll();
+        }
         w.ZgasWszystkiePanele();
         ileAktywnychStart = ileAktywnych;
         ileAktywnychStartWew = ileAktywnychWew;
@@ -158,7 +161,7 @@ public class GlownyZarzadca : MonoBehaviour {
 
     public bool GetNiesmiertelnosc() {
        
-        return false;
+        return niesmiertelnosc;
     }
 
     bool gameOver;

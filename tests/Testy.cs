@@ -343,6 +343,35 @@ public class Testy : IDisposable {
     }
 
     [Fact]
+    public void Invincibility_GreenHitRemovesBallWithoutPointRoundGoesOn() {
+        Uruchom("niesmiertelnosc=true");
+        Graj();
+        Scena.Kulka zielona = Traf(Kolor.zielony);
+        Assert.True(zielona.rp.przeszkoda == null);
+        Assert.Equal(0, Wynik);
+        Assert.False(s.panelReStart.activeSelf);
+        Assert.True(s.panelGra.activeSelf);
+        Assert.True(s.laser.laserSprite.enabled);
+    }
+
+    [Fact]
+    public void ClearSavedData_WipesBestScoreAndRatingAtLaunch() {
+        Uruchom();
+        Graj();
+        Traf(Kolor.zolty);
+        Traf(Kolor.zielony);
+        s.Czekaj(1);
+        s.Wykonaj("rate");
+        s.Wykonaj("stars 4");
+        s.Wykonaj("ok");
+        Uruchom();
+        Assert.Equal("1", s.gz.bestScore.text);
+        Uruchom("czyKasowacPlayerPrefsy=true");
+        Assert.Equal("0", s.gz.bestScore.text);
+        Assert.Equal(0, PlayerPrefs.GetInt("dalGwiazdek"));
+    }
+
+    [Fact]
     public void GraceTime_HitOnANewBallIgnored() {
         Uruchom("szybkoscDefaultLaserow=0", "szybkoscDefaultObracaniaPrzeszkod=0");
         Graj();
