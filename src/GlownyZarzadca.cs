@@ -205,12 +205,12 @@ public class GlownyZarzadca : MonoBehaviour {
         ileJestKulek = 0;
         ileZielonych = 0;
         ileZoltych = 0;
-        UstawRamiona();
-        UstawRamionaWew();
-        wstrzymajNowe = false;
         // Pending respawn coroutines must stop first, or they would add balls on top of the fresh
         // set.
         ZatrzymajKorutyny();
+        UstawRamiona();
+        UstawRamionaWew();
+        wstrzymajNowe = false;
         RodzicPrzeszkody[] zniszcz = FindObjectsOfType<RodzicPrzeszkody>();
         for (int i = 0; i < zniszcz.Length; i++) {
             zniszcz[i].ZniszczMnieNatychmiast();
