@@ -118,6 +118,11 @@ public class RodzicPrzeszkody : MonoBehaviour {
     IEnumerator ZniszczPoCzasie(float poJakimCzasieNiszczyc)
     {
         yield return new WaitForSecondsRealtime(poJakimCzasieNiszczyc);
+        if (juzZniszczone)
+        {
+            yield break;
+        }
+        juzZniszczone = true;
         if (przeszkoda != null)
         {
             przeszkoda.RozwalRadosnie();
