@@ -41,13 +41,13 @@ public class ZmienGradient : MonoBehaviour {
         // Does nothing until the first-second frame count exists. The 0.001 s hold makes blending
         // start almost at once.
         if(olejPomiarWstepny)
-        ZmienKolor(Mathf.CeilToInt(defaultKlatki * czasZmianyKoloru1), 0.001f);
+        ZmienKolor(defaultKlatki, 0.001f);
     }
     // Use this for initialization
     void Start () {
         olejPomiarWstepny = false;
         pierwszaSekunda = Time.time + 1;
-        czas1 = Time.time;
+        czas1 = pierwszaSekunda;
         klatki1 = 0;
         // The same index is used in kolory1 and kolory2, so kolory2 must be at least as long as
         // kolory1.
@@ -118,7 +118,7 @@ public class ZmienGradient : MonoBehaviour {
     {
         nrKoloru1 = Random.Range(0, kolory1.Length);
         // The next change comes after transition plus hold, 5 + 5 = 10 s by default.
-        czas1 = Time.time + czasZmianyKoloru1 + jakDlugoTrzymacKolor1; //czas na następną zmianę
+        czas1 = Time.time + czasZmianyKoloru1 + jakDlugoTrzymac; //czas na następną zmianę
         // The integer Random.Range excludes 3, so there is a 1 in 3 chance the arrays keep their
         // roles; otherwise they swap.
         if (Random.Range(0, 3) == 0)
