@@ -227,6 +227,15 @@ public class Testy : IDisposable {
         for (int i = 1; i < 4; i++) Assert.Equal(90f, (katy[i] - katy[i - 1] + 360) % 360, 2);
         s.Czekaj(1);
         Assert.Equal(4, s.Kulki().Count(k => k.ramie.StartsWith("z")));
+
+        // A respawn still pending when the board is rebuilt leaves the fresh ball on its arm.
+        Uruchom("szybkoscDefaultLaserow=0", "szybkoscDefaultObracaniaPrzeszkod=0", "szybkoscDefaultObracaniaPrzeszkodWewnetrznych=0", "ileAktywnych=1");
+        Graj();
+        s.Wykonaj("fire 0.2");
+        Assert.Equal(2, Wynik);
+        RodzicPrzeszkody z0 = s.Kulki().Single(k => k.ramie == "z0").rp;
+        s.Czekaj(0.3f);
+        Assert.True(z0 == s.Kulki().Single(k => k.ramie == "z0").rp);
     }
 
     [Fact]
@@ -326,6 +335,23 @@ public class Testy : IDisposable {
         }
         Assert.True(kolory.Distinct().Count() > 4);
         Assert.True(kolory2.Distinct().Count() > 4);
+
+        // Back on the start panel the new colours are reached within one 5 s transition.
+        Przegraj();
+        s.Wykonaj("restart");
+        s.Czekaj(6);
+        Color c = m.GetColor("_Color");
+        Assert.Contains(s.tlo.kolory1.Concat(s.tlo.kolory2), k => Math.Abs(k.r - c.r) + Math.Abs(k.g - c.g) + Math.Abs(k.b - c.b) < 0.01f);
+
+        // A slow frame while the first second is measured leaves no colour NaN.
+        s = new Scena(new string[0], prefs, 3);
+        s.Czekaj(2 * Scena.Klatka);
+        Engine.Frame(1);
+        s.Czekaj(11);
+        m = s.tlo.GetComponent<Renderer>().material;
+        Color c2 = m.GetColor("_Color2");
+        c = m.GetColor("_Color");
+        Assert.False(float.IsNaN(c.r + c.g + c.b + c2.r + c2.g + c2.b));
     }
 
     [Fact]
@@ -344,7 +370,11 @@ public class Testy : IDisposable {
 
     [Fact]
     public void Invincibility_GreenHitRemovesBallWithoutPointRoundGoesOn() {
-        Uruchom("niesmiertelnosc=true");
+        // The laser stands still, so the green z2 comes onto its line at 8 s, just before its 8.1 s timer.
+        s = new Scena(new[] { "niesmiertelnosc=true", "szybkoscDefaultLaserow=0" }, prefs, 3);
+        RodzicPrzeszkody wzor = s.gz.kulka.GetComponent<RodzicPrzeszkody>();
+        wzor.minCzasZniszczenia = wzor.maxCzasZNisszczenia = 8.1f;
+        s.Czekaj(1.5f);
         Graj();
         Scena.Kulka zielona = Traf(Kolor.zielony);
         Assert.True(zielona.rp.przeszkoda == null);
@@ -352,6 +382,10 @@ public class Testy : IDisposable {
         Assert.False(s.panelReStart.activeSelf);
         Assert.True(s.panelGra.activeSelf);
         Assert.True(s.laser.laserSprite.enabled);
+        s.Czekaj(0.35f);
+        RodzicPrzeszkody nowa = s.Kulki().Single(k => k.ramie == zielona.ramie).rp;
+        s.Czekaj(0.6f);
+        Assert.True(nowa == s.Kulki().Single(k => k.ramie == zielona.ramie).rp);
     }
 
     [Fact]
