@@ -236,9 +236,9 @@ public class GlownyZarzadca : MonoBehaviour {
     void ZrobPrzeszkode(int nrRamienia, KtoryKrag kk) {
         if(wstrzymajNowe)
             return;
-        GameObject gold = (GameObject)Instantiate(kulka, transform.position, Quaternion.identity);
-        if (gold != null) {
-            RodzicPrzeszkody rp = gold.GetComponent<RodzicPrzeszkody>();
+        GameObject nowaKulka = (GameObject)Instantiate(kulka, transform.position, Quaternion.identity);
+        if (nowaKulka != null) {
+            RodzicPrzeszkody rp = nowaKulka.GetComponent<RodzicPrzeszkody>();
             if (rp != null) {
                 ileJestKulek++;
                 rp.SetPattern(this, nrRamienia, kk);
@@ -285,7 +285,7 @@ public class GlownyZarzadca : MonoBehaviour {
                             rpInne.ZniszczMnieNatychmiast();
                         }
                     }
-                    przeszkodyT[nrRamienia] = gold.transform;
+                    przeszkodyT[nrRamienia] = nowaKulka.transform;
                     przeszkodyT[nrRamienia].parent = transform;
                     krec[nrRamienia] = _krec;
                 }else if (kk == KtoryKrag.wewnetrzny) {
@@ -295,7 +295,7 @@ public class GlownyZarzadca : MonoBehaviour {
                             rpInne.ZniszczMnieNatychmiast();
                         }
                     }
-                    przeszkodyTwew[nrRamienia] = gold.transform;
+                    przeszkodyTwew[nrRamienia] = nowaKulka.transform;
                     przeszkodyTwew[nrRamienia].parent = transform;
                     krecWew[nrRamienia] = _krec;
                 }
@@ -416,10 +416,10 @@ public class GlownyZarzadca : MonoBehaviour {
         }
    
         if (wstrzymajNowe) {
-            RodzicPrzeszkody[] gold = FindObjectsOfType<RodzicPrzeszkody>();
-            for (int i = 0; i < gold.Length; i++) {
-                if (gold[i] != null) {
-                    gold[i].WstrzymajZniszczenie();
+            RodzicPrzeszkody[] przeszkody = FindObjectsOfType<RodzicPrzeszkody>();
+            for (int i = 0; i < przeszkody.Length; i++) {
+                if (przeszkody[i] != null) {
+                    przeszkody[i].WstrzymajZniszczenie();
                 }
 
             }
