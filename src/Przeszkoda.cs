@@ -48,7 +48,7 @@ public class Przeszkoda : MonoBehaviour {
             // Growth is per frame, not per second, so it depends on frame rate.
             transform.localScale += new Vector3(szybkoscRosniecia, szybkoscRosniecia, szybkoscRosniecia);
             if (transform.localScale.x >= docelowyRozmiar) {
-                transform.localScale = new Vector3(1, 1, 1);
+                transform.localScale = new Vector3(docelowyRozmiar, docelowyRozmiar, docelowyRozmiar);
                 jeszczeRosnie = false;
             }
         }
